@@ -1,3 +1,4 @@
+using GAMEMESSAGE = IGameplaySubject.GAMEMESSAGE;
 using System.Collections;
 using UnityEngine;
 
