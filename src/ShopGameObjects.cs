@@ -354,13 +354,12 @@ public static class ShopGameObjects
 
         sItemName = "armor2";
         sPrice = "This Armor give you \n Life +1";
-        // The last argument is a literal here, so this armor's lock state is fixed at
-        // construction. It is not taken from preferences.
+        // The lock state of every later armor is read from the key named by sItemName.
         ArmorObjectSlot oArmor2 = new ArmorObjectSlot(eType, pPropertie, sItemName, sPrice, PLAYER_ARMOR_TYPE.PAT_02, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_LEFT, PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_RIGHT, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_TEXTURE, PLAYER_ARMOR_TYPE.PAT_02_BRACE_LEFT, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_BRACE_RIGHT, PLAYER_ARMOR_TYPE.PAT_02_BRACE_TEXTURE, 
-                                                      fPrice2, iPrice2Gold, false);
+                                                      fPrice2, iPrice2Gold, IsItemUnlocked(sItemName));
 
         sItemName = "armor3";
         sPrice = "This Armor give you \n Life +3";
@@ -368,7 +367,7 @@ public static class ShopGameObjects
                                                       PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_LEFT, PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_RIGHT, 
                                                       PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_TEXTURE, PLAYER_ARMOR_TYPE.PAT_03_BRACE_LEFT, 
                                                       PLAYER_ARMOR_TYPE.PAT_03_BRACE_RIGHT, PLAYER_ARMOR_TYPE.PAT_03_BRACE_TEXTURE, 
-                                                      fPrice3, iPrice3Gold, false);
+                                                      fPrice3, iPrice3Gold, IsItemUnlocked(sItemName));
 
         // The index order is armor1, armor2, armor3.
         m_aShopObjectsArmors.Add(oArmor1);
@@ -421,14 +420,14 @@ public static class ShopGameObjects
         PlayerObjectSlot oShield2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01_TEXTURE_02,
-                                                fPrice2, iPrice2Gold, false);
+                                                fPrice2, iPrice2Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 3";
         sItemName = "shield3";
         PlayerObjectSlot oShield3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01_TEXTURE_03,
-                                                fPrice3, iPrice3Gold, false);
+                                                fPrice3, iPrice3Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 4";
         sItemName = "shield4";
@@ -436,21 +435,21 @@ public static class ShopGameObjects
         PlayerObjectSlot oShield4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_01,
-                                                fPrice4, iPrice4Gold, false);
+                                                fPrice4, iPrice4Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 5";
         sItemName = "shield5";
         PlayerObjectSlot oShield5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_02,
-                                                fPrice5, iPrice5Gold, false);
+                                                fPrice5, iPrice5Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 6";
         sItemName = "shield6";
         PlayerObjectSlot oShield6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_03,
-                                                fPrice6, iPrice6Gold, false);
+                                                fPrice6, iPrice6Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 7";
         sItemName = "shield7";
@@ -458,21 +457,21 @@ public static class ShopGameObjects
         PlayerObjectSlot oShield7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_01,
-                                                fPrice7, iPrice7Gold, false);
+                                                fPrice7, iPrice7Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 8";
         sItemName = "shield8";
         PlayerObjectSlot oShield8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_02,
-                                                fPrice8, iPrice8Gold, false);
+                                                fPrice8, iPrice8Gold, IsItemUnlocked(sItemName));
 
         sPrice = "This shield decrease your\n damage range by 9";
         sItemName = "shield9";
         PlayerObjectSlot oShield9 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_03,
-                                                fPrice9, iPrice9Gold, false);
+                                                fPrice9, iPrice9Gold, IsItemUnlocked(sItemName));
 
         // The index order is shield1 at 0 through shield9 at 8.
         m_aShopObjectsShields.Add(oShield1);
@@ -522,7 +521,7 @@ public static class ShopGameObjects
         PlayerObjectSlot.PROPERTY ePropertie = PlayerObjectSlot.PROPERTY.P_ATTACK_RANGE;
         string sItemName = "sword1";
         // Only sword1 is passed true, so it is the one weapon unlocked from the start. The tier-1
-        // axe and hammer are passed false, even though they also cost 0 gold.
+        // axe and hammer read their saved unlock like the rest, even though they also cost 0 gold.
         PlayerObjectSlot oSword1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                         PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                         PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_01,
@@ -533,14 +532,14 @@ public static class ShopGameObjects
         PlayerObjectSlot oSword2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_02,
-                                                fPrice2, iGold2, false);
+                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +3";
         sItemName = "sword3";
         PlayerObjectSlot oSword3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_03,
-                                                fPrice3, iGold3, false);
+                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +4";
         sItemName = "sword4";
@@ -549,42 +548,42 @@ public static class ShopGameObjects
         PlayerObjectSlot oSword4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_01,
-                                                fPrice4, iGold4, false);
+                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +5";
         sItemName = "sword5";
         PlayerObjectSlot oSword5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_02,
-                                                fPrice5, iGold5, false);
+                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +6";
         sItemName = "sword6";
         PlayerObjectSlot oSword6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_03,
-                                                fPrice6, iGold6, false);
+                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +7";
         sItemName = "sword7";
         PlayerObjectSlot oSword7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_01,
-                                                fPrice7, iGold7, false);
+                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +8";
         sItemName = "sword8";
         PlayerObjectSlot oSword8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_02,
-                                                fPrice8, iGold8, false);
+                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +9";
         sItemName = "sword9";
         PlayerObjectSlot oSword9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_03,
-                                                fPrice9, iGold9, false);
+                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
 
         //  - AXEs -
         sPrice = "This weapon give you \n attack range +1";
@@ -594,63 +593,63 @@ public static class ShopGameObjects
         PlayerObjectSlot oAxe1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_01,
-                                                fPrice1, iGold1, false);
+                                                fPrice1, iGold1, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +2";
         sItemName = "axe2";
         PlayerObjectSlot oAxe2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_02,
-                                                fPrice2, iGold2, false);
+                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +3";
         sItemName = "axe3";
         PlayerObjectSlot oAxe3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_03,
-                                                fPrice3, iGold3, false);
+                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +4";
         sItemName = "axe4";
         PlayerObjectSlot oAxe4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_01,
-                                                fPrice4, iGold4, false);
+                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +5";
         sItemName = "axe5";
         PlayerObjectSlot oAxe5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_02,
-                                                fPrice5, iGold5, false);
+                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +6";
         sItemName = "axe6";
         PlayerObjectSlot oAxe6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_03,
-                                                fPrice6, iGold6, false);
+                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +7";
         sItemName = "axe7";
         PlayerObjectSlot oAxe7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_01,
-                                                fPrice7, iGold7, false);
+                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +8";
         sItemName = "axe8";
         PlayerObjectSlot oAxe8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_02,
-                                                fPrice8, iGold8, false);
+                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +9";
         sItemName = "axe9";
         PlayerObjectSlot oAxe9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_03,
-                                                fPrice9, iGold9, false);
+                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
 
         // - HAMMERs -
         sPrice = "This weapon give you \n attack range +1";
@@ -659,63 +658,63 @@ public static class ShopGameObjects
         PlayerObjectSlot oHammer1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_01,
-                                                fPrice1, iGold1, false);
+                                                fPrice1, iGold1, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +2";
         sItemName = "hammer2";
         PlayerObjectSlot oHammer2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_02,
-                                                fPrice2, iGold2, false);
+                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +3";
         sItemName = "hammer3";
         PlayerObjectSlot oHammer3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_03,
-                                                fPrice3, iGold3, false);
+                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +4";
         sItemName = "hammer4";
         PlayerObjectSlot oHammer4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_01,
-                                                fPrice4, iGold4, false);
+                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +5";
         sItemName = "hammer5";
         PlayerObjectSlot oHammer5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_02,
-                                                fPrice5, iGold5, false);
+                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +6";
         sItemName = "hammer6";
         PlayerObjectSlot oHammer6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_03,
-                                                fPrice6, iGold6, false);
+                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +7";
         sItemName = "hammer7";
         PlayerObjectSlot oHammer7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_01,
-                                                fPrice7, iGold7, false);
+                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +8";
         sItemName = "hammer8";
         PlayerObjectSlot oHammer8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_02,
-                                                fPrice8, iGold8, false);
+                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
 
         sPrice = "This weapon give you \n attack range +9";
         sItemName = "hammer9";
         PlayerObjectSlot oHammer9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_03,
-                                                fPrice9, iGold9, false);
+                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
 
         // Add all weapons to the shops vector.
         m_aShopObjectsWeapons.Add(oSword1);
