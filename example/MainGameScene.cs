@@ -193,7 +193,7 @@ public static class MainGameScene
 		Button("Prev", smShop.m_goObjectShopPanel, smShop.OnPrevButtonClick);
 		smShop.m_guiBuyButton = Button("Buy", smShop.m_goObjectShopPanel, smShop.OnBuyEquipObjectClick);
 		smShop.m_guiBuyButtonText = Label("BuyText", smShop.m_guiBuyButton, string.Empty);
-		smShop.m_guiBuyLockedIcon = Child("BuyLock", smShop.m_guiBuyButton);
+		smShop.m_guiBuyLockedIcon = Label("BuyLock", smShop.m_guiBuyButton, "Locked");
 		smShop.m_guiBuyLockedIcon.SetActive(false);
 		Button("CameraRotate", smShop.m_goObjectShopPanel, smShop.OnCameraRotateClick);
 		Button("RotateCamera", smShop.m_goObjectShopPanel, null).AddComponent<RotateCameraButtonPressed>();
