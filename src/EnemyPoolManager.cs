@@ -66,8 +66,10 @@ public class EnemyPoolManager : MonoBehaviour
 	public void PutEnemyIntoRepository(GameObject iGo)
 	{
 		// Pooled enemies are parked far away rather than disabled, so their Update keeps running
-		// but does nothing in ES_INTOREPOSITORY.
-		m_qEnemiesPool.Enqueue(iGo);
+		// but does nothing in ES_INTOREPOSITORY. Every enemy, pooled or not, comes back here on
+		// GM_CLEARHORDE and GM_GAMERESTART, so one already in the pool is not queued twice.
+		if(!m_qEnemiesPool.Contains(iGo))
+			m_qEnemiesPool.Enqueue(iGo);
 		iGo.transform.position = m_vRepositoryPosition;
 	}
 	
