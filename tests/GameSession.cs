@@ -82,11 +82,14 @@ public sealed class GameSession : IDisposable
 	}
 
 	/// <summary>
-	/// The side the first enemy in play comes from, as `look` shows it.
+	/// Waits until a walking enemy is in the zone, then swipes toward its side; returns what the
+	/// swipe printed and the look after it.
 	/// </summary>
-	public string EnemySide()
+	public string StrikeWhen(string iZone)
 	{
-		return Regex.Match(Do("look"), @"enemy (\w+):").Groups[1].Value;
+		string sLook = WaitFor(@"ES_WALK, zone " + iZone);
+		string sSide = Regex.Match(sLook, @"enemy (\w+): [^\n]*ES_WALK, zone " + iZone).Groups[1].Value;
+		return Do("swipe " + sSide, "look");
 	}
 
 	/// <summary>
