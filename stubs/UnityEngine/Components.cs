@@ -93,12 +93,17 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			Console.WriteLine("sound: " + gameObject.name + " plays " + (clip != null ? clip.name : "nothing"));
+			Console.WriteLine("sound: " + gameObject.name + " plays " + ClipName);
 		}
 
 		public void Stop()
 		{
-			Console.WriteLine("sound: " + gameObject.name + " stops");
+			Console.WriteLine("sound: " + gameObject.name + " stops " + ClipName);
+		}
+
+		private string ClipName
+		{
+			get { return clip != null ? clip.name : "nothing"; }
 		}
 	}
 

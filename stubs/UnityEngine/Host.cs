@@ -271,11 +271,6 @@ namespace UnityEngine
 			return iButton == 0 && m_bHeld && !m_bWasHeld;
 		}
 
-		public static bool GetMouseButton(int iButton)
-		{
-			return iButton == 0 && m_bHeld;
-		}
-
 		public static bool GetMouseButtonUp(int iButton)
 		{
 			return iButton == 0 && !m_bHeld && m_bWasHeld;
