@@ -66,7 +66,7 @@ public abstract class UITweener : MonoBehaviour
 
 	private void Update()
 	{
-		m_fElapsed += 1.0f / Application.targetFrameRate;
+		m_fElapsed += Time.FrameLength;
 		if (m_fElapsed >= duration)
 		{
 			enabled = false;
