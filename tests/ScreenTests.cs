@@ -3,13 +3,14 @@ using Xunit;
 public class ScreenTests
 {
 	/// <summary>
-	/// The switches flip their sprites, stop the music or the effects and are saved; the next run
-	/// starts as saved, and a second click turns a switch back.
+	/// A first run plays the theme; the switches flip their sprites, stop the music or the effects
+	/// and are saved; the next run starts as saved, and a second click turns a switch back.
 	/// </summary>
 	[Fact]
 	public void OptionsSwitchSoundAndMusicAndAreSaved()
 	{
 		using GameSession gsGame = new GameSession("tutorial_active=0");
+		Assert.Contains("sound: GameMusic plays MainTheme", gsGame.Output);
 		string sLook = gsGame.Do("click Options", "look");
 		Assert.Contains("panels: Options\n", sLook);
 		Assert.Contains("button SoundOnOff: sprite ButtonIcons_Sound", sLook);
@@ -23,7 +24,10 @@ public class ScreenTests
 		gsGame.Do("click OptionsBack", "click Start");
 		Assert.DoesNotContain("sound:", gsGame.StrikeWhen("ES_PLAYERCANHIT_PERFECT"));
 
+		int iBefore = gsGame.Output.Length;
 		gsGame.StartRun();
+		string sStart = gsGame.Output.Substring(iBefore);
+		Assert.StartsWith("sound: GameMusic stops", sStart.Substring(sStart.LastIndexOf("sound: GameMusic")));
 		sLook = gsGame.Do("click Options", "look");
 		Assert.Contains("button SoundOnOff: sprite ButtonIcons_Mute", sLook);
 		Assert.Contains("button MusicOnOff: sprite ButtonIcons_BGMOff", sLook);

@@ -9,7 +9,8 @@ namespace UnityEngine
 	/// <summary>
 	/// The engine's loop. Each frame: due scheduled calls, Start once on each behaviour that has
 	/// become active and enabled (in the order the behaviours were added), Update on each active,
-	/// enabled behaviour, then OnGUI; then the clock moves and a requested level is loaded.
+	/// enabled behaviour, then OnGUI; then the clock moves and a requested level is loaded, where
+	/// each active audio source holding a clip plays it, as Unity's play-on-awake does.
 	/// </summary>
 	public static class Host
 	{
@@ -171,6 +172,14 @@ namespace UnityEngine
 			Application.loadedLevelName = sLevel;
 			Time.m_fLevelLoadTime = Time.time;
 			m_dScenes[sLevel]();
+			foreach (GameObject goObject in m_aObjects)
+			{
+				AudioSource asSource = goObject.GetComponent<AudioSource>();
+				if (asSource != null && asSource.clip != null && goObject.activeInHierarchy)
+				{
+					asSource.Play();
+				}
+			}
 		}
 	}
 
