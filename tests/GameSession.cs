@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -56,12 +57,13 @@ public sealed class GameSession : IDisposable
 	/// </summary>
 	public string Do(params string[] iCommands)
 	{
-		int iStart = m_swOutput.GetStringBuilder().Length;
+		StringBuilder sbOutput = m_swOutput.GetStringBuilder();
+		int iStart = sbOutput.Length;
 		foreach (string sCommand in iCommands)
 		{
 			GameHost.Execute(sCommand);
 		}
-		return m_swOutput.ToString().Substring(iStart);
+		return sbOutput.ToString(iStart, sbOutput.Length - iStart);
 	}
 
 	/// <summary>
