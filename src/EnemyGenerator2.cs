@@ -84,8 +84,10 @@ public class EnemyGenerator2 : IObserverGameObject
 			if(enPosition != ENEMYHORDEPOSITION.EHP_EMPTY)
 			{				
 				// GetNextEnemy returns null when the pool is empty, so a horde larger than the
-				// pool fails here.
+				// pool stops at the pool's size.
 				GameObject goEnemy = m_epmPoolMgr.GetNextEnemy();
+				if(goEnemy == null)
+					break;
 				if(enPosition == ENEMYHORDEPOSITION.EHP_RIGHT)
 				{
 					// Each enemy spawns one m_fBlockSpan further along, so later enemies in a
@@ -123,7 +125,7 @@ public class EnemyGenerator2 : IObserverGameObject
 		// The first enemy spawned becomes the head; hits advance m_iHeadIndex through spawn order.
 		m_iHeadIndex = 0;
 		// This assumes at least one enemy was added, which holds while m_iNumberOfEnemies is at
-		// least 1.
+		// least 1 and the pool is not empty.
 		m_goHeadOfStack = m_aActiveEnemies[m_iHeadIndex] as GameObject;
 		m_goHeadOfStack.GetComponent<EnemyBehaviour>().IsTheFirstOfStack = true;
 		m_iCurrentHordeCount++;

@@ -200,7 +200,7 @@ public class PlayTests
 
 	/// <summary>
 	/// Kills move the head of the horde on, through hordes of 1, 3, 5 and more, also after a lost
-	/// life has put every enemy back into the pool.
+	/// life has put every enemy back into the pool; a horde larger than the pool of 30 brings 30.
 	/// </summary>
 	[Fact]
 	public void TheHeadMovesOnThroughGrowingHordes()
@@ -212,7 +212,7 @@ public class PlayTests
 		gsGame.WaitFor("ES_ATTACKING");
 		gsGame.Do("wait 1.6");
 
-		foreach (int iHorde in new[] { 3, 5, 7, 9, 11 })
+		for (int iHorde = 3; iHorde <= 29; iHorde += 2)
 		{
 			Assert.Equal(iHorde, Regex.Matches(gsGame.WaitFor("ES_WALK"), "ES_WALK").Count);
 			for (int i = 0; i < iHorde; ++i)
@@ -220,7 +220,9 @@ public class PlayTests
 				gsGame.StrikeWhen("ES_PLAYERCANHIT_PERFECT");
 			}
 		}
-		Assert.Contains("label Points: 36", gsGame.Do("look"));
+		Assert.Contains("label Points: 225", gsGame.Do("look"));
+		Assert.Equal(30, Regex.Matches(gsGame.WaitFor("ES_WALK"), "ES_WALK").Count);
+		Assert.Contains("label Points: 226", gsGame.StrikeWhen("ES_PLAYERCANHIT_PERFECT"));
 	}
 
 	private static float FirstDistance(GameSession iGame, string iState)
