@@ -109,9 +109,9 @@ public class MainPlayerControls : IObserverGameObject
 
     private void PerformAttackingInput( SwipeControl.SWIPE_DIRECTION iDirection )
     {
-        // In the tutorial, a down swipe sends the attack message straight away, whatever the
-        // current state is.
-        if ( this.m_bTutorialState )
+        // In the tutorial, a down swipe during an attack, which the frozen clock holds, sends the
+        // attack message straight away; from idle the down attack below sends it.
+        if ( this.m_bTutorialState && m_enCurrentControlStatus != MAINPLAYERCONTROLSTATUS.MPS_IDLE )
         {
             if ( iDirection == SwipeControl.SWIPE_DIRECTION.SD_DOWN )
             {

@@ -79,6 +79,7 @@ public class PlayTests
 		Assert.Contains("enemy down: distance 1.04, ES_WALK", gsGame.Do("wait 1", "look"));
 		string sKill = gsGame.Do("swipe down", "look");
 		Assert.Contains("panels: InGame\n", sKill);
+		Assert.Single(Regex.Matches(sKill, "plays SwordMiss"));
 		Assert.Contains("label Points: 1", sKill);
 		Assert.Equal("1", gsGame.Pref("tutorial_active"));
 
