@@ -267,8 +267,8 @@ public class GUIManager : IObserverGameObject {
 		}
 	}
 	/// <summary>
-	/// Picks the first popup of the given kind that is not animating, shows it and restarts its
-	/// tween.
+	/// Picks the first popup of the given kind that is not animating, or the first one when all
+	/// are, shows it and restarts its tween.
 	/// </summary>
 	private void ThrowAccuracyTween(IGameplaySubject.GAMEMESSAGE iMessage)
 	{
@@ -288,8 +288,8 @@ public class GUIManager : IObserverGameObject {
 				}
 			}
 
-			// When every popup is busy the index ends up equal to the array length and this lookup
-			// throws, so each array needs enough popups for the hit rate.
+			if(!iFound)
+				m_iCurrPerfectLabel = 0;
 			NGUITools.SetActive (m_guiAccuracyPerfectLabel[m_iCurrPerfectLabel], true);
 			m_guiAccuracyPerfectLabel[m_iCurrPerfectLabel].GetComponent<TweenPosition>().ResetToBeginning();
 			m_guiAccuracyPerfectLabel[m_iCurrPerfectLabel].GetComponent<TweenPosition>().PlayForward();
@@ -308,6 +308,8 @@ public class GUIManager : IObserverGameObject {
 				}
 			}
 
+			if(!iFound)
+				m_iCurrMissLabel = 0;
 			NGUITools.SetActive (m_guiAccuracyMissLabel[m_iCurrMissLabel], true);
 			m_guiAccuracyMissLabel[m_iCurrMissLabel].GetComponent<TweenRotation>().ResetToBeginning();
 			m_guiAccuracyMissLabel[m_iCurrMissLabel].GetComponent<TweenRotation>().PlayForward();
@@ -328,6 +330,8 @@ public class GUIManager : IObserverGameObject {
 
 
 
+			if(!iFound)
+				m_iCurrSlowLabel = 0;
 			NGUITools.SetActive (m_guiAccuracySlowLabel[m_iCurrSlowLabel], true);
 			m_guiAccuracySlowLabel[m_iCurrSlowLabel].GetComponent<TweenPosition>().ResetToBeginning();
 			m_guiAccuracySlowLabel[m_iCurrSlowLabel].GetComponent<TweenPosition>().PlayForward();

@@ -226,6 +226,21 @@ public class PlayTests
 		Assert.Contains("label Points: 226", gsGame.StrikeWhen("ES_PLAYERCANHIT_PERFECT"));
 	}
 
+	/// <summary>
+	/// Four quick strikes in the miss band with the fastest helmet: the fourth, while all three
+	/// miss popups still turn, reuses one and is handled in full.
+	/// </summary>
+	[Fact]
+	public void QuickMissesReuseTheMissPopups()
+	{
+		using GameSession gsGame = new GameSession(m_sGameLoop, "money=1000");
+		gsGame.Do("click Blacksmith", "click HelmetShop", "click Prev", "click Buy", "click ShopBack", "click ShopBack", "click Start");
+		string sSwipe = "swipe " + Regex.Match(gsGame.WaitFor("ES_WALK, zone ES_MISS"), @"enemy (\w+):").Groups[1].Value;
+		string sMisses = gsGame.Do(sSwipe, "wait 0.04", sSwipe, "wait 0.04", sSwipe, "wait 0.04", sSwipe, "look");
+		Assert.Equal(8, Regex.Matches(sMisses, "plays SwordMiss").Count);
+		Assert.Contains("label Miss3: Miss!", sMisses);
+	}
+
 	private static float FirstDistance(GameSession iGame, string iState)
 	{
 		string sLook = iGame.WaitFor(iState);
