@@ -57,18 +57,24 @@ public class ShakeCamera : IObserverGameObject
 		switch (iMessage)
 		{
 			case GAMEMESSAGE.GM_ENEMYHITPLAYER:
+				// A hit during a shake restarts the timer and keeps the rest position saved when the
+				// shake began, not the current jittered one.
+				if (m_bCanShake == false)
+				{
+					m_vCameraPosition = Camera.main.transform.position;
+				}
 				m_bCanShake = true;
-				// A hit during a shake restarts the timer and saves the current jittered position
-				// as the new rest position.
 				m_fNextTime = Time.time + m_fDurations;
-				m_vCameraPosition = Camera.main.transform.position;
 				m_vPosition = Camera.main.transform.position;
 				break;
 			case GAMEMESSAGE.GM_PLAYER_HIT_ENEMY_PERFECTLY:
 			case GAMEMESSAGE.GM_PLAYER_HIT_ENEMY_SLOWLY:
+				if (m_bCanShake == false)
+				{
+					m_vCameraPosition = Camera.main.transform.position;
+				}
 				m_bCanShake = true;
 				m_fNextTime = Time.time + m_fDurations;
-				m_vCameraPosition = Camera.main.transform.position;
 				m_vPosition = Camera.main.transform.position;
 				break;
 		}
