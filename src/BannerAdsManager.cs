@@ -35,8 +35,8 @@ public class BannerAdsManager : IObserverGameObject
 
 	private void OnBannerFailedLoading()
 	{
-		// One failed interstitial load turns off every later banner and interstitial request,
-		// until the flag is set again elsewhere.
+		// One failed interstitial load turns off every later banner show and interstitial request,
+		// until the flag is set again elsewhere; a shown banner can still be hidden.
 		GameplayStaticParams.BANNER_ACTIVE = false;
 	}
 
@@ -61,7 +61,7 @@ public class BannerAdsManager : IObserverGameObject
 			}
 			break;
 		case IGameplaySubject.GAMEMESSAGE.GM_BANNER_HIDE_BOTTOM:
-			if (GameplayStaticParams.BANNER_ACTIVE)
+			if (this.m_gmbBannerBottom != null)
 			{
 				this.m_gmbBannerBottom.Hide();
 				return;

@@ -432,6 +432,7 @@ public class ShopManager : IObserverGameObject
 			this.m_guiBuyButtonText.GetComponent<UILabel>().text = "Equip!";
 			NGUITools.SetActive(this.m_guiBuyLockedIcon, false);
 			this.m_guiBuyButton.GetComponent<BoxCollider>().enabled = true;
+			this.m_guiBuyButton.GetComponent<UIButton>().SetState(UIButtonColor.State.Normal, true);
 		}
 		else
 		{
