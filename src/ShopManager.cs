@@ -120,48 +120,48 @@ public class ShopManager : IObserverGameObject
 		{
 			return;
 		}
-		int num = 0;
-		foreach (PlayerObjectSlot current in ShopGameObjects.ShopObjectsHelmets)
+		int iUnlockedHelmets = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsHelmets)
 		{
-			if (current.IsUnlocked)
+			if (pos.IsUnlocked)
 			{
-				num++;
+				iUnlockedHelmets++;
 			}
 		}
-		if (num > 1)
+		if (iUnlockedHelmets > 1)
 		{
 		}
-		int num2 = 0;
-		foreach (PlayerObjectSlot current2 in ShopGameObjects.ShopObjectsShields)
+		int iUnlockedShields = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsShields)
 		{
-			if (current2.IsUnlocked)
+			if (pos.IsUnlocked)
 			{
-				num2++;
+				iUnlockedShields++;
 			}
 		}
-		if (num2 > 1)
+		if (iUnlockedShields > 1)
 		{
 		}
-		int num3 = 0;
-		foreach (PlayerObjectSlot current3 in ShopGameObjects.ShopObjectsWeapons)
+		int iUnlockedWeapons = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsWeapons)
 		{
-			if (current3.IsUnlocked)
+			if (pos.IsUnlocked)
 			{
-				num3++;
+				iUnlockedWeapons++;
 			}
 		}
-		if (num3 > 1)
+		if (iUnlockedWeapons > 1)
 		{
 		}
-		int num4 = 0;
-		foreach (PlayerObjectSlot current4 in ShopGameObjects.ShopObjectsArmors)
+		int iUnlockedArmors = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsArmors)
 		{
-			if (current4.IsUnlocked)
+			if (pos.IsUnlocked)
 			{
-				num4++;
+				iUnlockedArmors++;
 			}
 		}
-		if (num4 > 1)
+		if (iUnlockedArmors > 1)
 		{
 		}
 	}
@@ -176,80 +176,80 @@ public class ShopManager : IObserverGameObject
 		{
 		case ShopManager.SHOPSTATE.SS_WEAPON:
 		{
-			PlayerObjectSlot playerObjectSlot = ShopGameObjects.ShopObjectsWeapons[this.m_iCurrentSelection] as PlayerObjectSlot;
-			if (!playerObjectSlot.IsUnlocked)
+			PlayerObjectSlot posWeapon = ShopGameObjects.ShopObjectsWeapons[this.m_iCurrentSelection] as PlayerObjectSlot;
+			if (!posWeapon.IsUnlocked)
 			{
 				// Set before CheckIfBuyable so the button at once reads "Equip!". No coins are
 				// taken here; the cost is left to whatever handles GM_UNLOCK_SHOP_ITEM, which is
 				// why the money label is read again below.
-				playerObjectSlot.IsUnlocked = true;
-				this.CheckIfBuyable(playerObjectSlot);
-				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, playerObjectSlot);
-				this.m_posWeaponCurrent = playerObjectSlot;
+				posWeapon.IsUnlocked = true;
+				this.CheckIfBuyable(posWeapon);
+				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, posWeapon);
+				this.m_posWeaponCurrent = posWeapon;
 				if (GameplayStaticParams.GOOGLE_PLAY_SERVICES_ACTIVE)
 				{
 				}
 			}
 			else
 			{
-				this.m_posWeaponCurrent = playerObjectSlot;
+				this.m_posWeaponCurrent = posWeapon;
 			}
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_SHIELD:
 		{
-			PlayerObjectSlot playerObjectSlot2 = ShopGameObjects.ShopObjectsShields[this.m_iCurrentSelection] as PlayerObjectSlot;
-			if (!playerObjectSlot2.IsUnlocked)
+			PlayerObjectSlot posShield = ShopGameObjects.ShopObjectsShields[this.m_iCurrentSelection] as PlayerObjectSlot;
+			if (!posShield.IsUnlocked)
 			{
-				playerObjectSlot2.IsUnlocked = true;
-				this.CheckIfBuyable(playerObjectSlot2);
-				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, playerObjectSlot2);
-				this.m_posShieldCurrent = playerObjectSlot2;
+				posShield.IsUnlocked = true;
+				this.CheckIfBuyable(posShield);
+				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, posShield);
+				this.m_posShieldCurrent = posShield;
 				if (GameplayStaticParams.GOOGLE_PLAY_SERVICES_ACTIVE)
 				{
 				}
 			}
 			else
 			{
-				this.m_posShieldCurrent = playerObjectSlot2;
+				this.m_posShieldCurrent = posShield;
 			}
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_HELMET:
 		{
-			PlayerObjectSlot playerObjectSlot3 = ShopGameObjects.ShopObjectsHelmets[this.m_iCurrentSelection] as PlayerObjectSlot;
-			if (!playerObjectSlot3.IsUnlocked)
+			PlayerObjectSlot posHelmet = ShopGameObjects.ShopObjectsHelmets[this.m_iCurrentSelection] as PlayerObjectSlot;
+			if (!posHelmet.IsUnlocked)
 			{
-				playerObjectSlot3.IsUnlocked = true;
-				this.CheckIfBuyable(playerObjectSlot3);
-				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, playerObjectSlot3);
-				this.m_posHelmetCurrent = playerObjectSlot3;
+				posHelmet.IsUnlocked = true;
+				this.CheckIfBuyable(posHelmet);
+				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, posHelmet);
+				this.m_posHelmetCurrent = posHelmet;
 				if (GameplayStaticParams.GOOGLE_PLAY_SERVICES_ACTIVE)
 				{
 				}
 			}
 			else
 			{
-				this.m_posHelmetCurrent = playerObjectSlot3;
+				this.m_posHelmetCurrent = posHelmet;
 			}
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_ARMOR:
 		{
-			ArmorObjectSlot armorObjectSlot = ShopGameObjects.ShopObjectsArmors[this.m_iCurrentSelection] as ArmorObjectSlot;
-			if (!armorObjectSlot.IsUnlocked)
+			ArmorObjectSlot posArmor = ShopGameObjects.ShopObjectsArmors[this.m_iCurrentSelection] as ArmorObjectSlot;
+			if (!posArmor.IsUnlocked)
 			{
-				armorObjectSlot.IsUnlocked = true;
-				this.CheckIfBuyable(armorObjectSlot);
-				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, armorObjectSlot);
-				this.m_posArmorCurrent = armorObjectSlot;
+				posArmor.IsUnlocked = true;
+				this.CheckIfBuyable(posArmor);
+				this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_UNLOCK_SHOP_ITEM, posArmor);
+				this.m_posArmorCurrent = posArmor;
 				if (GameplayStaticParams.GOOGLE_PLAY_SERVICES_ACTIVE)
 				{
 				}
 			}
 			else
 			{
-				this.m_posArmorCurrent = armorObjectSlot;
+				this.m_posArmorCurrent = posArmor;
 			}
 			break;
 		}
@@ -271,42 +271,42 @@ public class ShopManager : IObserverGameObject
 	/// </summary>
 	private void SetDefaultEquip()
 	{
-		foreach (ArmorObjectSlot current in ShopGameObjects.ShopObjectsArmors)
+		foreach (ArmorObjectSlot posArmor in ShopGameObjects.ShopObjectsArmors)
 		{
-			if (current.TextureID == this.m_mpaPlayerAvatar.EquipArmor.TextureID)
+			if (posArmor.TextureID == this.m_mpaPlayerAvatar.EquipArmor.TextureID)
 			{
-				this.m_posArmorCurrent = current;
+				this.m_posArmorCurrent = posArmor;
 				break;
 			}
 		}
-		foreach (PlayerObjectSlot current2 in ShopGameObjects.ShopObjectsWeapons)
+		foreach (PlayerObjectSlot posWeapon in ShopGameObjects.ShopObjectsWeapons)
 		{
-			if (current2.MeshID == this.m_mpaPlayerAvatar.EquipWeapon.MeshID && current2.TextureID == this.m_mpaPlayerAvatar.EquipWeapon.TextureID)
+			if (posWeapon.MeshID == this.m_mpaPlayerAvatar.EquipWeapon.MeshID && posWeapon.TextureID == this.m_mpaPlayerAvatar.EquipWeapon.TextureID)
 			{
-				this.m_posWeaponCurrent = current2;
+				this.m_posWeaponCurrent = posWeapon;
 				break;
 			}
 		}
-		foreach (PlayerObjectSlot current3 in ShopGameObjects.ShopObjectsShields)
+		foreach (PlayerObjectSlot posShield in ShopGameObjects.ShopObjectsShields)
 		{
-			if (current3.MeshID == this.m_mpaPlayerAvatar.EquipShield.MeshID && current3.TextureID == this.m_mpaPlayerAvatar.EquipShield.TextureID)
+			if (posShield.MeshID == this.m_mpaPlayerAvatar.EquipShield.MeshID && posShield.TextureID == this.m_mpaPlayerAvatar.EquipShield.TextureID)
 			{
-				this.m_posShieldCurrent = current3;
+				this.m_posShieldCurrent = posShield;
 				break;
 			}
 		}
-		foreach (PlayerObjectSlot current4 in ShopGameObjects.ShopObjectsHelmets)
+		foreach (PlayerObjectSlot posHelmet in ShopGameObjects.ShopObjectsHelmets)
 		{
-			if (current4.MeshID == this.m_mpaPlayerAvatar.EquipHelment.MeshID && current4.TextureID == this.m_mpaPlayerAvatar.EquipHelment.TextureID)
+			if (posHelmet.MeshID == this.m_mpaPlayerAvatar.EquipHelment.MeshID && posHelmet.TextureID == this.m_mpaPlayerAvatar.EquipHelment.TextureID)
 			{
-				this.m_posHelmetCurrent = current4;
+				this.m_posHelmetCurrent = posHelmet;
 				break;
 			}
 		}
 	}
 
 	/// <summary>
-	/// From inside a category, Back re-sends every current slot so the avatar drops any item it was
+	/// From inside a category, Back re-sends every posArmor slot so the avatar drops any item it was
 	/// only previewing and goes back to the chosen outfit. From the main panel, Back leaves the
 	/// shop.
 	/// </summary>
@@ -345,16 +345,16 @@ public class ShopManager : IObserverGameObject
 	/// </summary>
 	public void OnArmorShopClick()
 	{
-		int num = 0;
-		foreach (ArmorObjectSlot current in ShopGameObjects.ShopObjectsArmors)
+		int iIndex = 0;
+		foreach (ArmorObjectSlot pos in ShopGameObjects.ShopObjectsArmors)
 		{
-			if (current.TextureID == this.m_mpaPlayerAvatar.EquipArmor.TextureID)
+			if (pos.TextureID == this.m_mpaPlayerAvatar.EquipArmor.TextureID)
 			{
-				this.m_iCurrentSelection = num;
-				this.m_posArmorCurrent = current;
+				this.m_iCurrentSelection = iIndex;
+				this.m_posArmorCurrent = pos;
 				break;
 			}
-			num++;
+			iIndex++;
 		}
 		this.m_enCurrentState = ShopManager.SHOPSTATE.SS_ARMOR;
 		// Must be set before UpdatePlayerEquip; Next and Prev rely on it for the wrap bounds.
@@ -365,16 +365,16 @@ public class ShopManager : IObserverGameObject
 
 	public void OnWeaponShopClick()
 	{
-		int num = 0;
-		foreach (PlayerObjectSlot current in ShopGameObjects.ShopObjectsWeapons)
+		int iIndex = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsWeapons)
 		{
-			if (current.MeshID == this.m_mpaPlayerAvatar.EquipWeapon.MeshID && current.TextureID == this.m_mpaPlayerAvatar.EquipWeapon.TextureID)
+			if (pos.MeshID == this.m_mpaPlayerAvatar.EquipWeapon.MeshID && pos.TextureID == this.m_mpaPlayerAvatar.EquipWeapon.TextureID)
 			{
-				this.m_iCurrentSelection = num;
-				this.m_posWeaponCurrent = current;
+				this.m_iCurrentSelection = iIndex;
+				this.m_posWeaponCurrent = pos;
 				break;
 			}
-			num++;
+			iIndex++;
 		}
 		this.m_enCurrentState = ShopManager.SHOPSTATE.SS_WEAPON;
 		this.m_iMaxSelection = ShopGameObjects.ShopObjectsWeapons.Count - 1;
@@ -384,16 +384,16 @@ public class ShopManager : IObserverGameObject
 
 	public void OnShieldShopClick()
 	{
-		int num = 0;
-		foreach (PlayerObjectSlot current in ShopGameObjects.ShopObjectsShields)
+		int iIndex = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsShields)
 		{
-			if (current.MeshID == this.m_mpaPlayerAvatar.EquipShield.MeshID && current.TextureID == this.m_mpaPlayerAvatar.EquipShield.TextureID)
+			if (pos.MeshID == this.m_mpaPlayerAvatar.EquipShield.MeshID && pos.TextureID == this.m_mpaPlayerAvatar.EquipShield.TextureID)
 			{
-				this.m_iCurrentSelection = num;
-				this.m_posShieldCurrent = current;
+				this.m_iCurrentSelection = iIndex;
+				this.m_posShieldCurrent = pos;
 				break;
 			}
-			num++;
+			iIndex++;
 		}
 		this.m_enCurrentState = ShopManager.SHOPSTATE.SS_SHIELD;
 		this.m_iMaxSelection = ShopGameObjects.ShopObjectsShields.Count - 1;
@@ -403,16 +403,16 @@ public class ShopManager : IObserverGameObject
 
 	public void OnHelmetShopClick()
 	{
-		int num = 0;
-		foreach (PlayerObjectSlot current in ShopGameObjects.ShopObjectsHelmets)
+		int iIndex = 0;
+		foreach (PlayerObjectSlot pos in ShopGameObjects.ShopObjectsHelmets)
 		{
-			if (current.MeshID == this.m_mpaPlayerAvatar.EquipHelment.MeshID && current.TextureID == this.m_mpaPlayerAvatar.EquipHelment.TextureID)
+			if (pos.MeshID == this.m_mpaPlayerAvatar.EquipHelment.MeshID && pos.TextureID == this.m_mpaPlayerAvatar.EquipHelment.TextureID)
 			{
-				this.m_iCurrentSelection = num;
-				this.m_posHelmetCurrent = current;
+				this.m_iCurrentSelection = iIndex;
+				this.m_posHelmetCurrent = pos;
 				break;
 			}
-			num++;
+			iIndex++;
 		}
 		this.m_enCurrentState = ShopManager.SHOPSTATE.SS_HELMET;
 		this.m_iMaxSelection = ShopGameObjects.ShopObjectsHelmets.Count - 1;
@@ -461,34 +461,21 @@ public class ShopManager : IObserverGameObject
 	/// </summary>
 	private void SaveEquipState()
 	{
-		string textureID = this.m_posArmorCurrent.TextureID;
-		string shoulderLeftMeshID = this.m_posArmorCurrent.ShoulderLeftMeshID;
-		string shoulderRightMeshID = this.m_posArmorCurrent.ShoulderRightMeshID;
-		string shoulderTextureID = this.m_posArmorCurrent.ShoulderTextureID;
-		string braceLeftMeshID = this.m_posArmorCurrent.BraceLeftMeshID;
-		string braceRightMeshID = this.m_posArmorCurrent.BraceRightMeshID;
-		string braceTextureID = this.m_posArmorCurrent.BraceTextureID;
-		string meshID = this.m_posShieldCurrent.MeshID;
-		string textureID2 = this.m_posShieldCurrent.TextureID;
-		string meshID2 = this.m_posHelmetCurrent.MeshID;
-		string textureID3 = this.m_posHelmetCurrent.TextureID;
-		string meshID3 = this.m_posWeaponCurrent.MeshID;
-		string textureID4 = this.m_posWeaponCurrent.TextureID;
-		ArrayList arrayList = new ArrayList();
-		arrayList.Add(textureID);
-		arrayList.Add(shoulderLeftMeshID);
-		arrayList.Add(shoulderRightMeshID);
-		arrayList.Add(shoulderTextureID);
-		arrayList.Add(braceLeftMeshID);
-		arrayList.Add(braceRightMeshID);
-		arrayList.Add(braceTextureID);
-		arrayList.Add(meshID);
-		arrayList.Add(textureID2);
-		arrayList.Add(meshID2);
-		arrayList.Add(textureID3);
-		arrayList.Add(meshID3);
-		arrayList.Add(textureID4);
-		this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_SAVEPLAYERSTATE_EQUIP, arrayList);
+		ArrayList aEquipState = new ArrayList();
+		aEquipState.Add(this.m_posArmorCurrent.TextureID);
+		aEquipState.Add(this.m_posArmorCurrent.ShoulderLeftMeshID);
+		aEquipState.Add(this.m_posArmorCurrent.ShoulderRightMeshID);
+		aEquipState.Add(this.m_posArmorCurrent.ShoulderTextureID);
+		aEquipState.Add(this.m_posArmorCurrent.BraceLeftMeshID);
+		aEquipState.Add(this.m_posArmorCurrent.BraceRightMeshID);
+		aEquipState.Add(this.m_posArmorCurrent.BraceTextureID);
+		aEquipState.Add(this.m_posShieldCurrent.MeshID);
+		aEquipState.Add(this.m_posShieldCurrent.TextureID);
+		aEquipState.Add(this.m_posHelmetCurrent.MeshID);
+		aEquipState.Add(this.m_posHelmetCurrent.TextureID);
+		aEquipState.Add(this.m_posWeaponCurrent.MeshID);
+		aEquipState.Add(this.m_posWeaponCurrent.TextureID);
+		this.SendGameplayMessage(IGameplaySubject.GAMEMESSAGE.GM_SAVEPLAYERSTATE_EQUIP, aEquipState);
 	}
 
 	/// <summary>
@@ -500,62 +487,62 @@ public class ShopManager : IObserverGameObject
 		this.m_aArgsToSend.Clear();
 		// Default used only in SS_MAIN, where nothing is added, so an empty list goes out as a
 		// helmet change.
-		IGameplaySubject.GAMEMESSAGE iMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERHELMET;
+		IGameplaySubject.GAMEMESSAGE enMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERHELMET;
 		switch (this.m_enCurrentState)
 		{
 		case ShopManager.SHOPSTATE.SS_WEAPON:
 		{
-			iMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERWEAPON;
-			PlayerObjectSlot playerObjectSlot = ShopGameObjects.ShopObjectsWeapons[this.m_iCurrentSelection] as PlayerObjectSlot;
+			enMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERWEAPON;
+			PlayerObjectSlot posWeapon = ShopGameObjects.ShopObjectsWeapons[this.m_iCurrentSelection] as PlayerObjectSlot;
 			this.m_aArgsToSend.Clear();
-			this.m_aArgsToSend.Add(playerObjectSlot.MeshID);
-			this.m_aArgsToSend.Add(playerObjectSlot.TextureID);
-			this.m_guiDescription.GetComponent<UILabel>().text = playerObjectSlot.Description;
-			this.CheckIfBuyable(playerObjectSlot);
+			this.m_aArgsToSend.Add(posWeapon.MeshID);
+			this.m_aArgsToSend.Add(posWeapon.TextureID);
+			this.m_guiDescription.GetComponent<UILabel>().text = posWeapon.Description;
+			this.CheckIfBuyable(posWeapon);
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_SHIELD:
 		{
-			iMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERSHIELD;
-			PlayerObjectSlot playerObjectSlot2 = ShopGameObjects.ShopObjectsShields[this.m_iCurrentSelection] as PlayerObjectSlot;
+			enMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERSHIELD;
+			PlayerObjectSlot posShield = ShopGameObjects.ShopObjectsShields[this.m_iCurrentSelection] as PlayerObjectSlot;
 			this.m_aArgsToSend.Clear();
-			this.m_aArgsToSend.Add(playerObjectSlot2.MeshID);
-			this.m_aArgsToSend.Add(playerObjectSlot2.TextureID);
-			this.m_guiDescription.GetComponent<UILabel>().text = playerObjectSlot2.Description;
-			this.CheckIfBuyable(playerObjectSlot2);
+			this.m_aArgsToSend.Add(posShield.MeshID);
+			this.m_aArgsToSend.Add(posShield.TextureID);
+			this.m_guiDescription.GetComponent<UILabel>().text = posShield.Description;
+			this.CheckIfBuyable(posShield);
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_HELMET:
 		{
-			iMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERHELMET;
-			PlayerObjectSlot playerObjectSlot3 = ShopGameObjects.ShopObjectsHelmets[this.m_iCurrentSelection] as PlayerObjectSlot;
+			enMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERHELMET;
+			PlayerObjectSlot posHelmet = ShopGameObjects.ShopObjectsHelmets[this.m_iCurrentSelection] as PlayerObjectSlot;
 			this.m_aArgsToSend.Clear();
-			this.m_aArgsToSend.Add(playerObjectSlot3.MeshID);
-			this.m_aArgsToSend.Add(playerObjectSlot3.TextureID);
-			this.m_guiDescription.GetComponent<UILabel>().text = playerObjectSlot3.Description;
-			this.CheckIfBuyable(playerObjectSlot3);
+			this.m_aArgsToSend.Add(posHelmet.MeshID);
+			this.m_aArgsToSend.Add(posHelmet.TextureID);
+			this.m_guiDescription.GetComponent<UILabel>().text = posHelmet.Description;
+			this.CheckIfBuyable(posHelmet);
 			break;
 		}
 		case ShopManager.SHOPSTATE.SS_ARMOR:
 		{
-			iMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERARMOR;
-			ArmorObjectSlot armorObjectSlot = ShopGameObjects.ShopObjectsArmors[this.m_iCurrentSelection] as ArmorObjectSlot;
+			enMessage = IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERARMOR;
+			ArmorObjectSlot posArmor = ShopGameObjects.ShopObjectsArmors[this.m_iCurrentSelection] as ArmorObjectSlot;
 			this.m_aArgsToSend.Clear();
-			this.m_aArgsToSend.Add(armorObjectSlot.TextureID);
-			this.m_aArgsToSend.Add(armorObjectSlot.ShoulderLeftMeshID);
-			this.m_aArgsToSend.Add(armorObjectSlot.ShoulderRightMeshID);
-			this.m_aArgsToSend.Add(armorObjectSlot.ShoulderTextureID);
-			this.m_aArgsToSend.Add(armorObjectSlot.BraceLeftMeshID);
-			this.m_aArgsToSend.Add(armorObjectSlot.BraceRightMeshID);
-			this.m_aArgsToSend.Add(armorObjectSlot.BraceTextureID);
-			this.m_guiDescription.GetComponent<UILabel>().text = armorObjectSlot.Description;
-			this.CheckIfBuyable(armorObjectSlot);
+			this.m_aArgsToSend.Add(posArmor.TextureID);
+			this.m_aArgsToSend.Add(posArmor.ShoulderLeftMeshID);
+			this.m_aArgsToSend.Add(posArmor.ShoulderRightMeshID);
+			this.m_aArgsToSend.Add(posArmor.ShoulderTextureID);
+			this.m_aArgsToSend.Add(posArmor.BraceLeftMeshID);
+			this.m_aArgsToSend.Add(posArmor.BraceRightMeshID);
+			this.m_aArgsToSend.Add(posArmor.BraceTextureID);
+			this.m_guiDescription.GetComponent<UILabel>().text = posArmor.Description;
+			this.CheckIfBuyable(posArmor);
 			break;
 		}
 		}
 		// m_aArgsToSend is reused and cleared on each call, so a receiver must not keep a
 		// reference to the list.
-		this.SendGameplayMessage(iMessage, this.m_aArgsToSend);
+		this.SendGameplayMessage(enMessage, this.m_aArgsToSend);
 	}
 
 	public override void ExecuteRecivedMessage(IGameplaySubject.GAMEMESSAGE iMessage, object iArgs = null)
