@@ -177,29 +177,29 @@ public class GUIManager : IObserverGameObject {
 			break;
 		
 		case IGameplaySubject.GAMEMESSAGE.GM_CHANGEPLAYERARMOR:
-			ArmorObjectSlot iArmor = null;
-			// Armor arrives either as an ArrayList whose first item is the armor type name, or as
-			// the slot itself; for any other type iArmor stays null and the next line throws.
+			ArmorObjectSlot posArmor = null;
+			// Armor arrives either as an ArrayList whose first item is the armor texture ID, or as
+			// the slot itself; for any other type posArmor stays null and the next line throws.
 			if(iArgs is ArrayList)
 			{
-				string iArmorType = (iArgs as ArrayList)[0] as string;
-				iArmor = ShopGameObjects.GetArmorResource(iArmorType);
+				string sArmorTexture = (iArgs as ArrayList)[0] as string;
+				posArmor = ShopGameObjects.GetArmorResource(sArmorTexture);
 			}
 			else if(iArgs is ArmorObjectSlot)
 			{
-				iArmor = iArgs as ArmorObjectSlot;
+				posArmor = iArgs as ArmorObjectSlot;
 			}
 			else{
 				Debug.LogError("Error tupo non riconosciuto");
 			}
 
 			// The armor multiplier, cast to int, is used as the number of life icons.
-			int iGUILife = (int) iArmor.MoltiplicatorValue;
+			int iGUILife = (int) posArmor.MoltiplicatorValue;
 			UpdateLifeGUI(iGUILife);
 			break;
 		case IGameplaySubject.GAMEMESSAGE.GM_GUIRUPDATELIFECOUNT:
-			int iLIfe = (int) iArgs;
-			UpdateLifeGUI(iLIfe);
+			int iLife = (int) iArgs;
+			UpdateLifeGUI(iLife);
 			break;
 		case IGameplaySubject.GAMEMESSAGE.GM_GAMERESTART:
 			// Restoring the panel positions before the next game lets the game-over tweens play

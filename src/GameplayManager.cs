@@ -199,17 +199,17 @@ public class GameplayManager : IGameplaySubject
 				break;
 			case GAMEMESSAGE.GM_CHANGEPLAYERARMOR:
 
-				// Accepts either an ArrayList with the player name at index 0 or an
+				// Accepts either an ArrayList with the armour texture ID at index 0 or an
 				// ArmorObjectSlot.
-				ArmorObjectSlot oastemp = null;
+				ArmorObjectSlot posArmor = null;
 				if (iArgs is ArrayList)
 				{
-					string playername = (iArgs as ArrayList)[0] as string;
-					oastemp = ShopGameObjects.GetArmorResource(playername);
+					string sArmorTexture = (iArgs as ArrayList)[0] as string;
+					posArmor = ShopGameObjects.GetArmorResource(sArmorTexture);
 				}
 				else if (iArgs is ArmorObjectSlot)
 				{
-					oastemp = (iArgs as ArmorObjectSlot);
+					posArmor = (iArgs as ArmorObjectSlot);
 				}
 				else
 				{
@@ -218,7 +218,7 @@ public class GameplayManager : IGameplaySubject
 
 				// MoltiplicatorValue is truncated to int (3.9 gives 3 lives) and becomes the start
 				// count for later restarts.
-				m_iLifes = (int)oastemp.MoltiplicatorValue;
+				m_iLifes = (int)posArmor.MoltiplicatorValue;
 				m_iLifeStart = m_iLifes;
 				SendGameplayMessage(GAMEMESSAGE.GM_GUIRUPDATELIFECOUNT, m_iLifes);
 				break;

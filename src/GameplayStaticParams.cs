@@ -142,48 +142,48 @@ public class GameplayStaticParams : IObserverGameObject
 	{
 		switch (iMessage)
 		{
-			// An ArrayList holds the player name at index 0 and the model name at 1; note the
-			// lookup takes them in the order model, player.
+			// An ArrayList holds the mesh ID at index 0 and the texture ID at 1; note the lookup
+			// takes them in the order texture, mesh.
 			case GAMEMESSAGE.GM_CHANGEPLAYERSHIELD:
-				PlayerObjectSlot poscttemp = null;
+				PlayerObjectSlot posShield = null;
 				if (iArgs is ArrayList)
 				{
-					string playername = (iArgs as ArrayList)[0] as string;
-					string modelname = (iArgs as ArrayList)[1] as string;
-					poscttemp = ShopGameObjects.GetShieldResource(modelname, playername);
+					string sMeshID = (iArgs as ArrayList)[0] as string;
+					string sTextureID = (iArgs as ArrayList)[1] as string;
+					posShield = ShopGameObjects.GetShieldResource(sTextureID, sMeshID);
 				}
 				else if (iArgs is PlayerObjectSlot)
 				{
-					poscttemp = (iArgs as PlayerObjectSlot);
+					posShield = (iArgs as PlayerObjectSlot);
 				}
 				else
 				{
 					SimpleDebugConsole.AddConsoleText("Error tupo non riconosciuto", true, true, false, "#FF000FFF");
 				}
 
-				SimpleDebugConsole.AddConsoleText("[Game Settings] [ShieldValue]: " + poscttemp.MoltiplicatorValue.ToString());
-				m_fDistanceEnemyHitPlayer = poscttemp.MoltiplicatorValue;
+				SimpleDebugConsole.AddConsoleText("[Game Settings] [ShieldValue]: " + posShield.MoltiplicatorValue.ToString());
+				m_fDistanceEnemyHitPlayer = posShield.MoltiplicatorValue;
 				break;
 			case GAMEMESSAGE.GM_CHANGEPLAYERWEAPON:
 
-				PlayerObjectSlot poscttemp2 = null;
+				PlayerObjectSlot posWeapon = null;
 				if (iArgs is ArrayList)
 				{
-					string playername = (iArgs as ArrayList)[0] as string;
-					string modelname = (iArgs as ArrayList)[1] as string;
-					poscttemp2 = ShopGameObjects.GetWeaponResource(modelname, playername);
+					string sMeshID = (iArgs as ArrayList)[0] as string;
+					string sTextureID = (iArgs as ArrayList)[1] as string;
+					posWeapon = ShopGameObjects.GetWeaponResource(sTextureID, sMeshID);
 				}
 				else if (iArgs is PlayerObjectSlot)
 				{
-					poscttemp2 = (iArgs as PlayerObjectSlot);
+					posWeapon = (iArgs as PlayerObjectSlot);
 				}
 				else
 				{
 					SimpleDebugConsole.AddConsoleText("Error tupo non riconosciuto", true, true, false, "#FF000FFF");
 				}
 
-				SimpleDebugConsole.AddConsoleText("[Game Settings] [WeaponRange]: " + poscttemp2.MoltiplicatorValue.ToString());
-				m_fDistancePlayerHitEnemy = poscttemp2.MoltiplicatorValue;
+				SimpleDebugConsole.AddConsoleText("[Game Settings] [WeaponRange]: " + posWeapon.MoltiplicatorValue.ToString());
+				m_fDistancePlayerHitEnemy = posWeapon.MoltiplicatorValue;
 				// The miss distance uses the shield value current when the weapon message arrives,
 				// and a later shield change does not update it. Example: weapon 0.7 and shield 0.2
 				// give 0.7 + 0.08 = 0.78.
@@ -191,24 +191,24 @@ public class GameplayStaticParams : IObserverGameObject
 				break;
 			case GAMEMESSAGE.GM_CHANGEPLAYERHELMET:
 
-				PlayerObjectSlot poscttemp3 = null;
+				PlayerObjectSlot posHelmet = null;
 				if (iArgs is ArrayList)
 				{
-					string playername = (iArgs as ArrayList)[0] as string;
-					string modelname = (iArgs as ArrayList)[1] as string;
-					poscttemp3 = ShopGameObjects.GetHelmetResource(modelname, playername);
+					string sMeshID = (iArgs as ArrayList)[0] as string;
+					string sTextureID = (iArgs as ArrayList)[1] as string;
+					posHelmet = ShopGameObjects.GetHelmetResource(sTextureID, sMeshID);
 				}
 				else if (iArgs is PlayerObjectSlot)
 				{
-					poscttemp3 = (iArgs as PlayerObjectSlot);
+					posHelmet = (iArgs as PlayerObjectSlot);
 				}
 				else
 				{
 					SimpleDebugConsole.AddConsoleText("Error tupo non riconosciuto", true, true, false, "#FF000FFF");
 				}
 
-				SimpleDebugConsole.AddConsoleText("[Game Settings] [HelmetValue]: " + poscttemp3.MoltiplicatorValue.ToString());
-				m_fVelocityAttackPlayer = poscttemp3.MoltiplicatorValue;
+				SimpleDebugConsole.AddConsoleText("[Game Settings] [HelmetValue]: " + posHelmet.MoltiplicatorValue.ToString());
+				m_fVelocityAttackPlayer = posHelmet.MoltiplicatorValue;
 				break;
 		}
 	}

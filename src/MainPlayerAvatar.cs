@@ -105,11 +105,11 @@ public class MainPlayerAvatar : IObserverGameObject
                 {
                     if ( iArgs is ArrayList )
                     {
-                        string lsHelmetTexture = (iArgs as ArrayList)[ 0 ] as string;
-                        string lsHelmetMesh = (iArgs as ArrayList)[ 1 ] as string;
-                        this.ChangePlayerHelmet( lsHelmetTexture, lsHelmetMesh );
+                        string lsHelmetMesh = (iArgs as ArrayList)[ 0 ] as string;
+                        string lsHelmetTexture = (iArgs as ArrayList)[ 1 ] as string;
+                        this.ChangePlayerHelmet( lsHelmetMesh, lsHelmetTexture );
                         // The helmet slot is looked up by mesh name plus texture name.
-                        this.m_posEquipHelmet = ShopGameObjects.GetHelmetResource( lsHelmetMesh, lsHelmetTexture );
+                        this.m_posEquipHelmet = ShopGameObjects.GetHelmetResource( lsHelmetTexture, lsHelmetMesh );
                     }
                     else if ( iArgs is PlayerObjectSlot )
                     {
@@ -127,10 +127,10 @@ public class MainPlayerAvatar : IObserverGameObject
                 {
                     if ( iArgs is ArrayList )
                     {
-                        string lsShieldTexture = (iArgs as ArrayList)[ 0 ] as string;
-                        string lsShieldMesh = (iArgs as ArrayList)[ 1 ] as string;
-                        this.ChangePlayerShield( lsShieldTexture, lsShieldMesh );
-                        this.m_posEquipShield = ShopGameObjects.GetShieldResource( lsShieldMesh, lsShieldTexture );
+                        string lsShieldMesh = (iArgs as ArrayList)[ 0 ] as string;
+                        string lsShieldTexture = (iArgs as ArrayList)[ 1 ] as string;
+                        this.ChangePlayerShield( lsShieldMesh, lsShieldTexture );
+                        this.m_posEquipShield = ShopGameObjects.GetShieldResource( lsShieldTexture, lsShieldMesh );
                     }
                     else if ( iArgs is PlayerObjectSlot )
                     {
@@ -148,10 +148,10 @@ public class MainPlayerAvatar : IObserverGameObject
                 {
                     if ( iArgs is ArrayList )
                     {
-                        string lsWeaponTexture = (iArgs as ArrayList)[ 0 ] as string;
-                        string lsWeaponMesh = (iArgs as ArrayList)[ 1 ] as string;
-                        this.ChangePlayerWeapon( lsWeaponTexture, lsWeaponMesh );
-                        this.m_posEquipWeapon = ShopGameObjects.GetWeaponResource( lsWeaponMesh, lsWeaponTexture );
+                        string lsWeaponMesh = (iArgs as ArrayList)[ 0 ] as string;
+                        string lsWeaponTexture = (iArgs as ArrayList)[ 1 ] as string;
+                        this.ChangePlayerWeapon( lsWeaponMesh, lsWeaponTexture );
+                        this.m_posEquipWeapon = ShopGameObjects.GetWeaponResource( lsWeaponTexture, lsWeaponMesh );
                     }
                     else if ( iArgs is PlayerObjectSlot )
                     {

@@ -196,9 +196,9 @@ public class MainPlayerControls : IObserverGameObject
 
                     if ( iArgs is ArrayList )
                     {
-                        string lsHelmetTexture = (iArgs as ArrayList)[ 0 ] as string;
-                        string lsHelmetMesh = (iArgs as ArrayList)[ 1 ] as string;
-                        lposSelected = ShopGameObjects.GetHelmetResource( lsHelmetMesh, lsHelmetTexture );
+                        string lsHelmetMesh = (iArgs as ArrayList)[ 0 ] as string;
+                        string lsHelmetTexture = (iArgs as ArrayList)[ 1 ] as string;
+                        lposSelected = ShopGameObjects.GetHelmetResource( lsHelmetTexture, lsHelmetMesh );
                     }
                     else if ( iArgs is PlayerObjectSlot )
                     {
