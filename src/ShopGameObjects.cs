@@ -133,23 +133,23 @@ public static class ShopGameObjects
 
     /// <summary>
     /// Ten helmet tiers: a "none" entry followed by three meshes with three textures each. Tier n
-    /// uses fPrice n and iGold n, so the two tables must keep ten entries each, in step with the
-    /// items.
+    /// uses fMoltiplicator n and iGold n, so the two tables must keep ten entries each, in step
+    /// with the items.
     /// </summary>
     private static void InitHelmets()
     {
         // This value falls by 0.05 per tier, from 0.6 down to 0.15, while the gold cost rises.
         // Tier 1 is 0.6 and tier 10 is 0.15.
-        float fPrice1 = 0.6f;
-        float fPrice2 = 0.55f;
-        float fPrice3 = 0.50f;
-        float fPrice4 = 0.45f;
-        float fPrice5 = 0.40f;
-        float fPrice6 = 0.35f;
-        float fPrice7 = 0.30f;
-        float fPrice8 = 0.25f;
-        float fPrice9 = 0.20f;
-        float fPrice10 = 0.15f;
+        float fMoltiplicator1 = 0.6f;
+        float fMoltiplicator2 = 0.55f;
+        float fMoltiplicator3 = 0.50f;
+        float fMoltiplicator4 = 0.45f;
+        float fMoltiplicator5 = 0.40f;
+        float fMoltiplicator6 = 0.35f;
+        float fMoltiplicator7 = 0.30f;
+        float fMoltiplicator8 = 0.25f;
+        float fMoltiplicator9 = 0.20f;
+        float fMoltiplicator10 = 0.15f;
 
         // Gold cost per tier, rising from 0 to 1000. The free first tier pairs with the
         // always-unlocked default helmet.
@@ -166,7 +166,7 @@ public static class ShopGameObjects
 
         // HELMETS
         // First one without any bonus
-        string sPrice = "No Helmet no bonus!";
+        string sDescription = "No Helmet no bonus!";
         string sItemName = "helmet1";
         // The default helmet is passed true directly, so it is unlocked regardless of preferences.
         // Every later helmet reads its state from the key named by sItemName.
@@ -174,16 +174,15 @@ public static class ShopGameObjects
                                 PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                 PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                 sItemName,
-                                sPrice,
+                                sDescription,
                                 PLAYER_HELMET_TYPE.PHT_NONE,
                                 PLAYER_HELMET_TYPE.PHT_TEXTUTE_NONE,
-                                fPrice1,
+                                fMoltiplicator1,
                                 iGold1,
                                 true);
 
-        // sPrice holds the description text shown for the item, not a number. The "\n" splits it
-        // onto two lines.
-        sPrice = "This Helmet give you \n attacking velocity +1!";
+        // The "\n" splits the description onto two lines.
+        sDescription = "This Helmet give you \n attacking velocity +1!";
         // sItemName is both the item's identity and its preferences key. It must be set before the
         // IsItemUnlocked call below, which reads it.
         sItemName = "helmet2";
@@ -191,40 +190,40 @@ public static class ShopGameObjects
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01_TEXTURE_01,
-                                            fPrice2,
+                                            fMoltiplicator2,
                                             iGold2,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +2!";
+        sDescription = "This Helmet give you \n attacking velocity +2!";
         sItemName = "helmet3";
         PlayerObjectSlot oHelmet3 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01_TEXTURE_02,
-                                            fPrice3,
+                                            fMoltiplicator3,
                                             iGold3,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +3!";
+        sDescription = "This Helmet give you \n attacking velocity +3!";
         sItemName = "helmet4";
         PlayerObjectSlot oHelmet4 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_01_TEXTURE_03,
-                                            fPrice4,
+                                            fMoltiplicator4,
                                             iGold4,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +4!";
+        sDescription = "This Helmet give you \n attacking velocity +4!";
         sItemName = "helmet5";
         // The mesh changes from HELMET_01 to HELMET_02 here. Tiers 5 to 7 share this mesh and
         // differ only by texture.
@@ -232,76 +231,76 @@ public static class ShopGameObjects
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02_TEXTURE_01,
-                                            fPrice5,
+                                            fMoltiplicator5,
                                             iGold5,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +5!";
+        sDescription = "This Helmet give you \n attacking velocity +5!";
         sItemName = "helmet6";
         PlayerObjectSlot oHelmet6 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02_TEXTURE_02,
-                                            fPrice6,
+                                            fMoltiplicator6,
                                             iGold6,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +6!";
+        sDescription = "This Helmet give you \n attacking velocity +6!";
         sItemName = "helmet7";
         PlayerObjectSlot oHelmet7 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_02_TEXTURE_03,
-                                            fPrice7,
+                                            fMoltiplicator7,
                                             iGold7,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +7!";
+        sDescription = "This Helmet give you \n attacking velocity +7!";
         sItemName = "helmet8";
         // Tiers 8 to 10 share the HELMET_03 mesh.
         PlayerObjectSlot oHelmet8 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03_TEXTURE_01,
-                                            fPrice8,
+                                            fMoltiplicator8,
                                             iGold8,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +8!";
+        sDescription = "This Helmet give you \n attacking velocity +8!";
         sItemName = "helmet9";
         PlayerObjectSlot oHelmet9 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03_TEXTURE_02,
-                                            fPrice9,
+                                            fMoltiplicator9,
                                             iGold9,
                                             IsItemUnlocked(sItemName));
 
-        sPrice = "This Helmet give you \n attacking velocity +9!";
+        sDescription = "This Helmet give you \n attacking velocity +9!";
         sItemName = "helmet10";
         PlayerObjectSlot oHelmet10 = new
                                         PlayerObjectSlot(PlayerObjectSlot.EQUIPTYPE.ET_HELMET,
                                             PlayerObjectSlot.PROPERTY.P_VELOCITY,
                                             sItemName,
-                                            sPrice,
+                                            sDescription,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03,
                                             PLAYER_HELMET_TYPE.PHT_HELMET_03_TEXTURE_03,
-                                            fPrice10,
+                                            fMoltiplicator10,
                                             iGold10,
                                             IsItemUnlocked(sItemName));
 
@@ -333,41 +332,41 @@ public static class ShopGameObjects
 
         // The per-tier float value rises for armor: 1.0, 2.0 and 3.0. In the helmet and shield
         // tables it falls instead.
-        float fPrice1 = 1.0f;
-        float fPrice2 = 2.0f;
-        float fPrice3 = 3.0f;
+        float fMoltiplicator1 = 1.0f;
+        float fMoltiplicator2 = 2.0f;
+        float fMoltiplicator3 = 3.0f;
 
         // This text is replaced before any armor is built, so the first assignment never reaches
         // an item.
-        string sPrice = "This helmet give you velocity +";
+        string sDescription = "This helmet give you velocity +";
         PlayerObjectSlot.EQUIPTYPE eType = PlayerObjectSlot.EQUIPTYPE.ET_ARMOR;
         PlayerObjectSlot.PROPERTY pPropertie = PlayerObjectSlot.PROPERTY.P_ENERGY;
         
         string sItemName = "armor1";
-        sPrice = "This Armor give you nothing!";
+        sDescription = "This Armor give you nothing!";
         // The first armor is the free default and is passed true, so it is always unlocked.
-        ArmorObjectSlot oArmor1 = new ArmorObjectSlot(eType, pPropertie, sItemName, sPrice, PLAYER_ARMOR_TYPE.PAT_01, 
+        ArmorObjectSlot oArmor1 = new ArmorObjectSlot(eType, pPropertie, sItemName, sDescription, PLAYER_ARMOR_TYPE.PAT_01, 
                                                       PLAYER_ARMOR_TYPE.PAT_01_SHOULDER_LEFT, PLAYER_ARMOR_TYPE.PAT_01_SHOULDER_RIGHT, 
                                                       PLAYER_ARMOR_TYPE.PAT_01_SHOULDER_TEXTURE, PLAYER_ARMOR_TYPE.PAT_01_BRACE_LEFT, 
                                                       PLAYER_ARMOR_TYPE.PAT_01_BRACE_RIGHT, PLAYER_ARMOR_TYPE.PAT_01_BRACE_TEXTURE, 
-                                                      fPrice1, iPrice1Gold, true);
+                                                      fMoltiplicator1, iPrice1Gold, true);
 
         sItemName = "armor2";
-        sPrice = "This Armor give you \n Life +1";
+        sDescription = "This Armor give you \n Life +1";
         // The lock state of every later armor is read from the key named by sItemName.
-        ArmorObjectSlot oArmor2 = new ArmorObjectSlot(eType, pPropertie, sItemName, sPrice, PLAYER_ARMOR_TYPE.PAT_02, 
+        ArmorObjectSlot oArmor2 = new ArmorObjectSlot(eType, pPropertie, sItemName, sDescription, PLAYER_ARMOR_TYPE.PAT_02, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_LEFT, PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_RIGHT, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_SHOULDER_TEXTURE, PLAYER_ARMOR_TYPE.PAT_02_BRACE_LEFT, 
                                                       PLAYER_ARMOR_TYPE.PAT_02_BRACE_RIGHT, PLAYER_ARMOR_TYPE.PAT_02_BRACE_TEXTURE, 
-                                                      fPrice2, iPrice2Gold, IsItemUnlocked(sItemName));
+                                                      fMoltiplicator2, iPrice2Gold, IsItemUnlocked(sItemName));
 
         sItemName = "armor3";
-        sPrice = "This Armor give you \n Life +3";
-        ArmorObjectSlot oArmor3 = new ArmorObjectSlot(eType, pPropertie, sItemName, sPrice, PLAYER_ARMOR_TYPE.PAT_03, 
+        sDescription = "This Armor give you \n Life +3";
+        ArmorObjectSlot oArmor3 = new ArmorObjectSlot(eType, pPropertie, sItemName, sDescription, PLAYER_ARMOR_TYPE.PAT_03, 
                                                       PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_LEFT, PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_RIGHT, 
                                                       PLAYER_ARMOR_TYPE.PAT_03_SHOULDER_TEXTURE, PLAYER_ARMOR_TYPE.PAT_03_BRACE_LEFT, 
                                                       PLAYER_ARMOR_TYPE.PAT_03_BRACE_RIGHT, PLAYER_ARMOR_TYPE.PAT_03_BRACE_TEXTURE, 
-                                                      fPrice3, iPrice3Gold, IsItemUnlocked(sItemName));
+                                                      fMoltiplicator3, iPrice3Gold, IsItemUnlocked(sItemName));
 
         // The index order is armor1, armor2, armor3.
         m_aShopObjectsArmors.Add(oArmor1);
@@ -376,20 +375,21 @@ public static class ShopGameObjects
     }
 
     /// <summary>
-    /// Nine shield tiers: three meshes with three textures each. Tier n uses fPrice n and iGold n.
+    /// Nine shield tiers: three meshes with three textures each. Tier n uses fMoltiplicator n and
+    /// iGold n.
     /// </summary>
     private static void InitShields()
     {
         // Shield
-        float fPrice1 = 0.3f;
-        float fPrice2 = 0.28f;
-        float fPrice3 = 0.27f;
-        float fPrice4 = 0.25f;
-        float fPrice5 = 0.23f;
-        float fPrice6 = 0.21f;
-        float fPrice7 = 0.19f;
-        float fPrice8 = 0.17f;
-        float fPrice9 = 0.15f;
+        float fMoltiplicator1 = 0.3f;
+        float fMoltiplicator2 = 0.28f;
+        float fMoltiplicator3 = 0.27f;
+        float fMoltiplicator4 = 0.25f;
+        float fMoltiplicator5 = 0.23f;
+        float fMoltiplicator6 = 0.21f;
+        float fMoltiplicator7 = 0.19f;
+        float fMoltiplicator8 = 0.17f;
+        float fMoltiplicator9 = 0.15f;
 
         // Gold cost per tier. The last step doubles from 500 to 1000, where the helmet table has
         // 750 in between.
@@ -405,73 +405,73 @@ public static class ShopGameObjects
 
         // eType and ePropertie are shared by all nine shields below. Changing either one here
         // changes every shield.
-        string sPrice = "This shield decrease your\n damage range by 1";
+        string sDescription = "This shield decrease your\n damage range by 1";
         PlayerObjectSlot.EQUIPTYPE eType = PlayerObjectSlot.EQUIPTYPE.ET_SHIELD;
         PlayerObjectSlot.PROPERTY ePropertie = PlayerObjectSlot.PROPERTY.P_DEFENSE_RANGE;
         string sItemName = "shield1";
         // The first shield is the free default and is unlocked by a literal true.
-        PlayerObjectSlot oShield1 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield1 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01_TEXTURE_01,
-                                                fPrice1, iPrice1Gold, true);
+                                                fMoltiplicator1, iPrice1Gold, true);
 
-        sPrice = "This shield decrease your\n damage range by 2";
+        sDescription = "This shield decrease your\n damage range by 2";
         sItemName = "shield2";
-        PlayerObjectSlot oShield2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01_TEXTURE_02,
-                                                fPrice2, iPrice2Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator2, iPrice2Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 3";
+        sDescription = "This shield decrease your\n damage range by 3";
         sItemName = "shield3";
-        PlayerObjectSlot oShield3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_01_TEXTURE_03,
-                                                fPrice3, iPrice3Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator3, iPrice3Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 4";
+        sDescription = "This shield decrease your\n damage range by 4";
         sItemName = "shield4";
         // The mesh switches to SHIELD_02 for tiers 4 to 6.
-        PlayerObjectSlot oShield4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_01,
-                                                fPrice4, iPrice4Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator4, iPrice4Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 5";
+        sDescription = "This shield decrease your\n damage range by 5";
         sItemName = "shield5";
-        PlayerObjectSlot oShield5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_02,
-                                                fPrice5, iPrice5Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator5, iPrice5Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 6";
+        sDescription = "This shield decrease your\n damage range by 6";
         sItemName = "shield6";
-        PlayerObjectSlot oShield6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_02_TEXTURE_03,
-                                                fPrice6, iPrice6Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator6, iPrice6Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 7";
+        sDescription = "This shield decrease your\n damage range by 7";
         sItemName = "shield7";
         // The mesh switches to SHIELD_03 for tiers 7 to 9.
-        PlayerObjectSlot oShield7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_01,
-                                                fPrice7, iPrice7Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator7, iPrice7Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 8";
+        sDescription = "This shield decrease your\n damage range by 8";
         sItemName = "shield8";
-        PlayerObjectSlot oShield8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_02,
-                                                fPrice8, iPrice8Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator8, iPrice8Gold, IsItemUnlocked(sItemName));
 
-        sPrice = "This shield decrease your\n damage range by 9";
+        sDescription = "This shield decrease your\n damage range by 9";
         sItemName = "shield9";
-        PlayerObjectSlot oShield9 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oShield9 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03,
                                                 PLAYER_SHIELD_TYPE.PST_SHIELD_03_TEXTURE_03,
-                                                fPrice9, iPrice9Gold, IsItemUnlocked(sItemName));
+                                                fMoltiplicator9, iPrice9Gold, IsItemUnlocked(sItemName));
 
         // The index order is shield1 at 0 through shield9 at 8.
         m_aShopObjectsShields.Add(oShield1);
@@ -494,15 +494,15 @@ public static class ShopGameObjects
     {
         // This value rises per tier, from 1.1 to 1.5. The steps widen near the top: 0.04 in the
         // middle tiers, then 0.05, 0.06 and 0.08.
-        float fPrice1 = 1.1f;
-        float fPrice2 = 1.15f;
-        float fPrice3 = 1.19f;
-        float fPrice4 = 1.23f;
-        float fPrice5 = 1.27f;
-        float fPrice6 = 1.31f;
-        float fPrice7 = 1.36f;
-        float fPrice8 = 1.42f;
-        float fPrice9 = 1.50f;
+        float fMoltiplicator1 = 1.1f;
+        float fMoltiplicator2 = 1.15f;
+        float fMoltiplicator3 = 1.19f;
+        float fMoltiplicator4 = 1.23f;
+        float fMoltiplicator5 = 1.27f;
+        float fMoltiplicator6 = 1.31f;
+        float fMoltiplicator7 = 1.36f;
+        float fMoltiplicator8 = 1.42f;
+        float fMoltiplicator9 = 1.50f;
 
         // Gold cost per tier, from 0 to 1000. It is reused by axes and hammers as well as swords.
         int iGold1 = 0;
@@ -515,206 +515,206 @@ public static class ShopGameObjects
         int iGold8 = 500;
         int iGold9 = 1000;
 
-        string sPrice = "This weapon give you \n attack range +1";
+        string sDescription = "This weapon give you \n attack range +1";
         // eType and ePropertie apply to every sword, axe and hammer built below.
         PlayerObjectSlot.EQUIPTYPE eType = PlayerObjectSlot.EQUIPTYPE.ET_WEAPON;
         PlayerObjectSlot.PROPERTY ePropertie = PlayerObjectSlot.PROPERTY.P_ATTACK_RANGE;
         string sItemName = "sword1";
         // Only sword1 is passed true, so it is the one weapon unlocked from the start. The tier-1
         // axe and hammer read their saved unlock like the rest, even though they also cost 0 gold.
-        PlayerObjectSlot oSword1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                         PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                         PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_01,
-                                                        fPrice1, iGold1, true);
+                                                        fMoltiplicator1, iGold1, true);
 
-        sPrice = "This weapon give you \n attack range +2";
+        sDescription = "This weapon give you \n attack range +2";
         sItemName = "sword2";
-        PlayerObjectSlot oSword2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_02,
-                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
+                                                fMoltiplicator2, iGold2, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +3";
+        sDescription = "This weapon give you \n attack range +3";
         sItemName = "sword3";
-        PlayerObjectSlot oSword3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_01_TEXTURE_03,
-                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
+                                                fMoltiplicator3, iGold3, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +4";
+        sDescription = "This weapon give you \n attack range +4";
         sItemName = "sword4";
         // The mesh moves to SWORD_02 at tier 4 and to SWORD_03 at tier 7. Each mesh carries three
         // textures.
-        PlayerObjectSlot oSword4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_01,
-                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
+                                                fMoltiplicator4, iGold4, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +5";
+        sDescription = "This weapon give you \n attack range +5";
         sItemName = "sword5";
-        PlayerObjectSlot oSword5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_02,
-                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
+                                                fMoltiplicator5, iGold5, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +6";
+        sDescription = "This weapon give you \n attack range +6";
         sItemName = "sword6";
-        PlayerObjectSlot oSword6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_02_TEXTURE_03,
-                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
+                                                fMoltiplicator6, iGold6, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +7";
+        sDescription = "This weapon give you \n attack range +7";
         sItemName = "sword7";
-        PlayerObjectSlot oSword7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_01,
-                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
+                                                fMoltiplicator7, iGold7, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +8";
+        sDescription = "This weapon give you \n attack range +8";
         sItemName = "sword8";
-        PlayerObjectSlot oSword8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_02,
-                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
+                                                fMoltiplicator8, iGold8, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +9";
+        sDescription = "This weapon give you \n attack range +9";
         sItemName = "sword9";
-        PlayerObjectSlot oSword9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oSword9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03,
                                                 PLAYER_WEAPON_TYPE.PWT_SWORD_03_TEXTURE_03,
-                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
+                                                fMoltiplicator9, iGold9, IsItemUnlocked(sItemName));
 
         //  - AXEs -
-        sPrice = "This weapon give you \n attack range +1";
+        sDescription = "This weapon give you \n attack range +1";
         sItemName = "axe1";
-        // Axe tier 1 reuses fPrice1 and iGold1, so axes restart at the bottom of the shared cost
+        // Axe tier 1 reuses fMoltiplicator1 and iGold1, so axes restart at the bottom of the shared cost
         // table.
-        PlayerObjectSlot oAxe1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_01,
-                                                fPrice1, iGold1, IsItemUnlocked(sItemName));
+                                                fMoltiplicator1, iGold1, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +2";
+        sDescription = "This weapon give you \n attack range +2";
         sItemName = "axe2";
-        PlayerObjectSlot oAxe2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_02,
-                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
+                                                fMoltiplicator2, iGold2, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +3";
+        sDescription = "This weapon give you \n attack range +3";
         sItemName = "axe3";
-        PlayerObjectSlot oAxe3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_01_TEXTURE_03,
-                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
+                                                fMoltiplicator3, iGold3, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +4";
+        sDescription = "This weapon give you \n attack range +4";
         sItemName = "axe4";
-        PlayerObjectSlot oAxe4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_01,
-                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
+                                                fMoltiplicator4, iGold4, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +5";
+        sDescription = "This weapon give you \n attack range +5";
         sItemName = "axe5";
-        PlayerObjectSlot oAxe5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_02,
-                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
+                                                fMoltiplicator5, iGold5, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +6";
+        sDescription = "This weapon give you \n attack range +6";
         sItemName = "axe6";
-        PlayerObjectSlot oAxe6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_02_TEXTURE_03,
-                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
+                                                fMoltiplicator6, iGold6, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +7";
+        sDescription = "This weapon give you \n attack range +7";
         sItemName = "axe7";
-        PlayerObjectSlot oAxe7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_01,
-                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
+                                                fMoltiplicator7, iGold7, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +8";
+        sDescription = "This weapon give you \n attack range +8";
         sItemName = "axe8";
-        PlayerObjectSlot oAxe8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_02,
-                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
+                                                fMoltiplicator8, iGold8, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +9";
+        sDescription = "This weapon give you \n attack range +9";
         sItemName = "axe9";
-        PlayerObjectSlot oAxe9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oAxe9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03,
                                                 PLAYER_WEAPON_TYPE.PWT_AXE_03_TEXTURE_03,
-                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
+                                                fMoltiplicator9, iGold9, IsItemUnlocked(sItemName));
 
         // - HAMMERs -
-        sPrice = "This weapon give you \n attack range +1";
+        sDescription = "This weapon give you \n attack range +1";
         sItemName = "hammer1";
-        // Hammer tier 1 likewise restarts at fPrice1 and iGold1.
-        PlayerObjectSlot oHammer1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        // Hammer tier 1 likewise restarts at fMoltiplicator1 and iGold1.
+        PlayerObjectSlot oHammer1 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_01,
-                                                fPrice1, iGold1, IsItemUnlocked(sItemName));
+                                                fMoltiplicator1, iGold1, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +2";
+        sDescription = "This weapon give you \n attack range +2";
         sItemName = "hammer2";
-        PlayerObjectSlot oHammer2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer2 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_02,
-                                                fPrice2, iGold2, IsItemUnlocked(sItemName));
+                                                fMoltiplicator2, iGold2, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +3";
+        sDescription = "This weapon give you \n attack range +3";
         sItemName = "hammer3";
-        PlayerObjectSlot oHammer3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer3 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_01_TEXTURE_03,
-                                                fPrice3, iGold3, IsItemUnlocked(sItemName));
+                                                fMoltiplicator3, iGold3, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +4";
+        sDescription = "This weapon give you \n attack range +4";
         sItemName = "hammer4";
-        PlayerObjectSlot oHammer4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer4 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_01,
-                                                fPrice4, iGold4, IsItemUnlocked(sItemName));
+                                                fMoltiplicator4, iGold4, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +5";
+        sDescription = "This weapon give you \n attack range +5";
         sItemName = "hammer5";
-        PlayerObjectSlot oHammer5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer5 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_02,
-                                                fPrice5, iGold5, IsItemUnlocked(sItemName));
+                                                fMoltiplicator5, iGold5, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +6";
+        sDescription = "This weapon give you \n attack range +6";
         sItemName = "hammer6";
-        PlayerObjectSlot oHammer6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer6 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_02_TEXTURE_03,
-                                                fPrice6, iGold6, IsItemUnlocked(sItemName));
+                                                fMoltiplicator6, iGold6, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +7";
+        sDescription = "This weapon give you \n attack range +7";
         sItemName = "hammer7";
-        PlayerObjectSlot oHammer7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer7 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_01,
-                                                fPrice7, iGold7, IsItemUnlocked(sItemName));
+                                                fMoltiplicator7, iGold7, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +8";
+        sDescription = "This weapon give you \n attack range +8";
         sItemName = "hammer8";
-        PlayerObjectSlot oHammer8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer8 = new   PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_02,
-                                                fPrice8, iGold8, IsItemUnlocked(sItemName));
+                                                fMoltiplicator8, iGold8, IsItemUnlocked(sItemName));
 
-        sPrice = "This weapon give you \n attack range +9";
+        sDescription = "This weapon give you \n attack range +9";
         sItemName = "hammer9";
-        PlayerObjectSlot oHammer9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sPrice,
+        PlayerObjectSlot oHammer9 = new PlayerObjectSlot(eType, ePropertie, sItemName, sDescription,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03,
                                                 PLAYER_WEAPON_TYPE.PWT_HAMMER_03_TEXTURE_03,
-                                                fPrice9, iGold9, IsItemUnlocked(sItemName));
+                                                fMoltiplicator9, iGold9, IsItemUnlocked(sItemName));
 
         // Add all weapons to the shops vector.
         m_aShopObjectsWeapons.Add(oSword1);
