@@ -54,8 +54,7 @@ public class EnemyAnimation : IObserverGameObject
 
 	public override void ExecuteRecivedMessage(IGameplaySubject.GAMEMESSAGE iMessage, object iArgs)
 	{
-		IGameplaySubject.GAMEMESSAGE gameplayMessage = iMessage;
-		if (gameplayMessage != IGameplaySubject.GAMEMESSAGE.GM_ENEMY_ANIMATIONDEADEND)
+		if (iMessage != IGameplaySubject.GAMEMESSAGE.GM_ENEMY_ANIMATIONDEADEND)
 		{
 			return;
 		}

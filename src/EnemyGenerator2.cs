@@ -186,9 +186,9 @@ public class EnemyGenerator2 : IObserverGameObject
 	private bool AreAllActiveEnemiesDead()
 	{
 		// An empty list counts as all dead.
-		foreach(GameObject goEnimies in m_aActiveEnemies)
+		foreach(GameObject goEnemy in m_aActiveEnemies)
 		{
-			if(goEnimies.GetComponent<EnemyBehaviour>().CurrentEnemyStatus 
+			if(goEnemy.GetComponent<EnemyBehaviour>().CurrentEnemyStatus 
 			   != EnemyBehaviour.ENEMYSTATUS.ES_INTOREPOSITORY)
 				return false;
 		}

@@ -45,10 +45,10 @@ public class EnemyPoolManager : MonoBehaviour
 			// Int Random.Range excludes its upper bound, so any prefab in m_goType can be picked.
 			// An empty array fails here.
 			int iType = Random.Range(0,iSize);
-			GameObject goNmey = Instantiate(m_goType[iType]) as GameObject;
-			goNmey.transform.position = m_vRepositoryPosition;
+			GameObject goEnemy = Instantiate(m_goType[iType]) as GameObject;
+			goEnemy.transform.position = m_vRepositoryPosition;
 			
-			m_qEnemiesPool.Enqueue(goNmey);
+			m_qEnemiesPool.Enqueue(goEnemy);
 		}
 	}
 	

@@ -131,7 +131,7 @@ public class GameSoundManager : IObserverGameObject {
 	}
 	private void PlayRandomMissSword()
 	{
-		int iRandomHit = (int) UnityEngine.Random.Range (0, m_acPlayerMissEnemySound.Length);
+		int iRandomHit = UnityEngine.Random.Range (0, m_acPlayerMissEnemySound.Length);
 		
 		m_goGameSoundEffect.GetComponent<AudioSource> ().clip = m_acPlayerMissEnemySound [iRandomHit];
 		m_goGameSoundEffect.GetComponent<AudioSource> ().Play ();
@@ -139,7 +139,7 @@ public class GameSoundManager : IObserverGameObject {
 
 	private void PlayRandomEnemyHitPlayer()
 	{
-		int iRandomHit = (int) UnityEngine.Random.Range (0, m_acEnemyHitPlayerSound.Length);
+		int iRandomHit = UnityEngine.Random.Range (0, m_acEnemyHitPlayerSound.Length);
 		
 		m_goGameSoundEffect.GetComponent<AudioSource> ().clip = m_acEnemyHitPlayerSound [iRandomHit];
 		m_goGameSoundEffect.GetComponent<AudioSource> ().Play ();
@@ -147,7 +147,7 @@ public class GameSoundManager : IObserverGameObject {
 
 	private void PlayRandomPlayerDead()
 	{
-		int iRandomHit = (int) UnityEngine.Random.Range (0, m_acPlayerDeadSound.Length);
+		int iRandomHit = UnityEngine.Random.Range (0, m_acPlayerDeadSound.Length);
 		
 		m_goGameSoundEffect.GetComponent<AudioSource> ().clip = m_acPlayerDeadSound [iRandomHit];
 		m_goGameSoundEffect.GetComponent<AudioSource> ().Play ();
